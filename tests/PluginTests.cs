@@ -42,7 +42,7 @@ public class PluginTests : IDisposable
         Text[] labels = new Text[12];
         for (int i = 0; i < labels.Length; i++)
         {
-            labels[i] = new Text { text = "Score" };
+            labels[i] = new Text { text = "Score " + i };
         }
         new TNH_Manager { ScoreDisplay = new TNH_ScoreDisplay { ScoringLabels = labels } }.DispatchScore();
         return labels;
@@ -68,7 +68,7 @@ public class PluginTests : IDisposable
         Fill();
         File.CreateSymbolicLink(Path.Combine(Dir, "gone.dll"), "missing");
         Assert.Throws<FileNotFoundException>(() => Awake());
-        Assert.Equal("Score", Dispatch()[11].text);
+        Assert.Equal("Score 11", Dispatch()[11].text);
     }
 
     [Fact]
@@ -77,7 +77,7 @@ public class PluginTests : IDisposable
         Fill("A.dll");
         string hash = HashIn(Awake());
         Text[] labels = Dispatch();
-        Assert.Equal("Score, HASH " + hash, labels[11].text);
+        Assert.Equal("Score 11, HASH " + hash, labels[11].text);
         Assert.Equal(2500f, labels[11].GetComponent<RectTransform>().sizeDelta.x);
         Assert.Equal(1260f, labels[11].transform.localPosition.x);
     }
