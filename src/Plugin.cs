@@ -41,7 +41,7 @@ namespace H3VRMod
 			filesToHash = filesToHash.Concat(allFiles).ToList();
 
 			UnityEngine.Debug.Log("Hashed files by md5r: " + filesToHash.Count);
-			MD5 md5 = MD5.Create();
+			using MD5 md5 = MD5.Create();
 			List<string> hashes = new List<string>();
 			foreach (string path in filesToHash)
 			{
