@@ -36,9 +36,8 @@ namespace H3VRMod
 				if (Path.GetDirectoryName(file).ToLower().Contains("resources")) sussyFiles.Add(file);
 				if (Path.GetDirectoryName(file).ToLower().Contains("legacyvirtualobjects")) sussyFiles.Add(file);
 			}
-			allFiles = sussyFiles;
 
-			filesToHash = filesToHash.Concat(allFiles).ToList();
+			filesToHash = filesToHash.Concat(sussyFiles).ToList();
 
 			UnityEngine.Debug.Log("Hashed files by md5r: " + filesToHash.Count);
 			using MD5 md5 = MD5.Create();
